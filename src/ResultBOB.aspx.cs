@@ -85,7 +85,7 @@ public partial class ResultBOB : FT.BasePageUI
                     dsBankRequestDetails = pgDatabase.ExecuteDataSet("stp_PGCheckIfBOBRequestProcessed", "BOB", strTxnRefNo, strFromCustID,
                          strGroupID, iRequestType, false);
 
-                    if (dsBankRequestDetails != null && dsBankRequestDetails.Tables.Count > 0)
+                    if (dsBankRequestDetails != null && dsBankRequestDetails.Tables.Count > 0 && dsBankRequestDetails.Tables[0].Rows.Count > 0)
                     {
                         bool isResponseRecvd = false;
                         isResponseRecvd = Convert.ToBoolean(dsBankRequestDetails.Tables[0].Rows[0]["bResponseRecd"]);
@@ -94,6 +94,7 @@ public partial class ResultBOB : FT.BasePageUI
                             break;
                         }
                     }
+                    dsBankRequestDetails = new System.Data.DataSet();
                     System.Threading.Thread.Sleep(FT.GenericBL.PGConfigManager.PG_BOB_REQUEST_SLEEP_INTERVAL);
                 }
             }
@@ -101,6 +102,7 @@ public partial class ResultBOB : FT.BasePageUI
         catch (Exception exp)
         {
             FT.LogWriter.WriteLog("ResultBOB.aspx", "GetBOBBankRequestDetails", exp.ToString(), "PG");
+            throw;
         }
         return dsBankRequestDetails;
     }
