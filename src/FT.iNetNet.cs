@@ -11,10 +11,6 @@ namespace FT.iNetNet
         {
             FT.LogWriter.WriteLog(strPage, "ProcessBankResponse", strBankCode + "\t" + nv["msgId"] + "\t" + nv["TransactionId"] + "\t"
                 + nv["BlockTranNum"] + "\t" + nv["rescode"] + "\t" + strReferrer, "PG");
-            if (string.IsNullOrEmpty(nv["rescode"]))
-            {
-                return "Awaiting the bank's response to " + nv["TransactionId"];
-            }
             return "TransactionId " + nv["TransactionId"] + ", BlockTranNum " + nv["BlockTranNum"] + ", response code " + nv["rescode"];
         }
     }
