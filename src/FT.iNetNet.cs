@@ -1,10 +1,6 @@
 using System.Collections.Specialized;
 namespace FT.iNetNet
 {
-    public class AllBankResponse
-    {
-    }
-
     public class CommonMethods
     {
         public static string ProcessBankResponse(string strPage, string strBankCode, NameValueCollection nv, string strReferrer)

@@ -48,7 +48,6 @@ public partial class ResultBOB : FT.BasePageUI
                         nv["BlockTranNum"] = Convert.ToString(dsBankRequestDetails.Tables[0].Rows[0]["sTxnRefNo"]);
                         nv["TransactionId"] = Convert.ToString(dsBankRequestDetails.Tables[0].Rows[0]["sTxnRefNo"]);
                         nv["msgId"] = "17" + sRequestType;
-                        AllBankResponse XMLRes = new AllBankResponse();
                         divTransactionStatus.InnerHtml = FT.iNetNet.CommonMethods.ProcessBankResponse("ResultBOB.aspx", "BOB", nv, Convert.ToString(Request.UrlReferrer));
                     }
                 }
