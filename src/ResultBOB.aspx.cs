@@ -55,7 +55,7 @@ public partial class ResultBOB : FT.BasePageUI
             catch (Exception ex)
             {
                 FT.LogWriter.WriteLog(@"ResultBOB.aspx", @"Page_Load", ex.ToString(), "PG");
-                divTransactionStatus.InnerText = ex.Message.ToString();
+                divTransactionStatus.InnerText = ex.Message;
             }
         }
     }   
@@ -86,8 +86,7 @@ public partial class ResultBOB : FT.BasePageUI
 
                     if (dsBankRequestDetails != null && dsBankRequestDetails.Tables.Count > 0 && dsBankRequestDetails.Tables[0].Rows.Count > 0)
                     {
-                        bool isResponseRecvd = false;
-                        isResponseRecvd = Convert.ToBoolean(dsBankRequestDetails.Tables[0].Rows[0]["bResponseRecd"]);
+                        bool isResponseRecvd = Convert.ToBoolean(dsBankRequestDetails.Tables[0].Rows[0]["bResponseRecd"]);
                         if (isResponseRecvd)
                         {
                             break;
